@@ -77,8 +77,6 @@ namespace ContainerControl
         {
             this.Child = new List<ContainerChildInfo>();
 
-            this.Child.Clear();
-
             for (int i = 0; i < this.transform.childCount; ++i)
             {
                 var child = this.transform.GetChild(i);
@@ -102,9 +100,8 @@ namespace ContainerControl
                 {
                     continue;
                 }
-                UICommon._3dpControl.ControlLayout layout = new UICommon._3dpControl.ControlLayout();
 
-                this.Child.Add(new ContainerChildInfo(guid, layout));
+                this.Child.Add(new ContainerChildInfo(guid, new UICommon._3dpControl.ControlLayout()));
             }
         }
 
@@ -120,11 +117,7 @@ namespace ContainerControl
 
             for (int i = 0; i < this.Child.Count; ++i)
             {
-                var child = this.Child[i];
-
-                string guid = child.Guid;
-
-                GameObject gameObject = this._sceneManager.FindSceneNode(this.gameObject, guid);
+                GameObject gameObject = this._sceneManager.FindSceneNode(this.gameObject, this.Child[i].Guid);
                 if (null == gameObject)
                 {
                     continue;
