@@ -12,35 +12,35 @@ DependencyInjection.Build(typeof(Container).Assembly);
 var services = DependencyInjection.Container;
 
 var info = services.ResolveKeyed<IControlInfo>("ContainerInfo");
-Console.WriteLine($"1. catalog: {info.Type} {info.ControlName} {info.Tooltip} {info.ThumbnailTexture.name}");
+Console.WriteLine($"catalog: {info.Type} {info.ControlName} {info.Tooltip} {info.ThumbnailTexture.name}");
 
 var factory = services.ResolveKeyed<IControlFactory>(info.Type);
 var container = (Container)factory.Create();
-Console.WriteLine($"2. create: {container.gameObject.name}, image on {container.UnityImage.gameObject.name}");
+Console.WriteLine($"create: {container.gameObject.name}, image on {container.UnityImage.gameObject.name}");
 
 var images = services.ResolveKeyed<IControlFactory>("ImageControl");
 var children = new[] { ((Control)images.Create()).transform, ((Control)images.Create()).transform, new GameObject("Node").transform };
 Array.ForEach(children, child => child.SetParent(container.transform));
 container.OnSerialize();
-Console.WriteLine($"3. publish: {string.Join(", ", container.Child.ConvertAll(child => child.Guid))}");
+Console.WriteLine($"publish: {string.Join(", ", container.Child.ConvertAll(child => child.Guid))}");
 
 Array.ForEach(children, child => child.SetParent(null));
-((SceneManager)services.Resolve<ISceneManager>()).HierarchyChangedEvent += (parent, child) => Console.WriteLine($"4. link: {child.name} under {parent.name}");
+((SceneManager)services.Resolve<ISceneManager>()).HierarchyChangedEvent += (parent, child) => Console.WriteLine($"link: {child.name} under {parent.name}");
 services.Resolve<IContainerLinkChildren>().Link();
-Console.WriteLine($"4. link: child count {container.transform.childCount}");
+Console.WriteLine($"link: child count {container.transform.childCount}");
 
 var template = new GameObject("Template");
 var mounted = (Container)factory.Mount(template);
-Console.WriteLine($"5. mount: {mounted.gameObject.name}, image on {mounted.UnityImage.gameObject.name}");
+Console.WriteLine($"mount: {mounted.gameObject.name}, image on {mounted.UnityImage.gameObject.name}");
 try
 {
     factory.Mount(null);
 }
 catch (ArgumentNullException e)
 {
-    Console.WriteLine($"5. mount(null): {e.Message}");
+    Console.WriteLine($"mount(null): {e.Message}");
 }
 
 services.ResolveKeyed<SkinSuiteBase>(typeof(Container)).Apply(template);
 var sprite = mounted.UnityImage.Sprite;
-Console.WriteLine($"6. skin: {sprite.Category} {sprite.PackIdentifier} {sprite.Asset}");
+Console.WriteLine($"skin: {sprite.Category} {sprite.PackIdentifier} {sprite.Asset}");
